@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MovesLabel : MonoBehaviour {
+    public Sprite[] sprites;
+
+	void OnEnable () {
+        if (LevelManager.THIS.limitType == LimitType.Moves)
+        {
+            GetComponent<Image>().sprite = sprites[0];
+        }
+        else
+        {
+            GetComponent<Image>().sprite = sprites[1];
+        }
+    }
+
+	void Update () {
+	
+	}
+}
