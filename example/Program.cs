@@ -13,10 +13,10 @@ public static class Host
         PlayPhone();
         BuildScene();
         foreach (string message in new[] { "Start", "Update" })
-            GameObject.scene.Where(g => g.activeSelf).ToList().ForEach(g => g.SendMessage(message));
+            GameObject.scene.Where(g => g.activeInHierarchy).ToList().ForEach(g => g.SendMessage(message));
         foreach (string arg in args) Press(arg);
         Console.WriteLine("scene \"" + Application.loadedLevelName + "\" shows:");
-        foreach (GameObject g in GameObject.scene.Where(g => g.activeSelf && g.transform.parent?.gameObject.activeSelf != false))
+        foreach (GameObject g in GameObject.scene.Where(g => g.activeInHierarchy))
             Console.WriteLine("  " + g.name + (g.GetComponent<Text>() is Text t ? " \"" + t.text + "\"" : "")
                 + (g.GetComponent<Image>()?.sprite is Sprite s ? " [" + s.name + "]" : ""));
     }

@@ -24,6 +24,7 @@ namespace UnityEngine
         readonly List<Component> components = new List<Component>();
         public readonly Transform transform;
         public bool activeSelf;
+        public bool activeInHierarchy => activeSelf && transform.parent?.gameObject.activeInHierarchy != false;
 
         public GameObject(string name, GameObject parent = null, bool active = true)
         {
@@ -34,7 +35,7 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public static GameObject Find(string name) => scene.Find(g => g.name == name && g.activeSelf);
+        public static GameObject Find(string name) => scene.Find(g => g.name == name && g.activeInHierarchy);
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
