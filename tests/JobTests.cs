@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of shared/JOBS.md, in the start's scene and phone, by its presses.
+// The scripts' jobs, in the start's scene and phone, by its presses.
 public class JobTests
 {
     const string Server = "http://127.0.0.1:5091/";
